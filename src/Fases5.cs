@@ -9,15 +9,13 @@ using UnityEngine.UI;
 public class Fases5: MonoBehaviour {
 
 	/// <summary>
-	/// Each level is six {x, y} cell pairs, read by Tablero.posicionarFichas in the order red,
-	/// yellow, blue, green, orange, violet. The pair {100,100} marks a piece left off the board,
+	/// Each level is six {x, y} cell pairs, in the order red, yellow, blue, green, orange, violet,
+	/// the order of Tablero.posicionarFichas; Tablero reads Fases, not this table. The pair {100,100} marks a piece left off the board,
 	/// and colocarFichaEnCelda sends it far off screen. Every level here keeps the violet piece off
 	/// the board, so only five pieces play. Both coordinates of a real piece must stay in 0..4,
 	/// because they index Tablero.matrizCelda directly. Every row must keep exactly six pairs of
 	/// two values, or the array initializer fails to compile. The number of rows sets the last
-	/// level, computed as levels.GetLength(0) - 1. Level 3, counting from zero, is the one the
-	/// tutorial loads, and its scripted moves in AnimacionAyuda depend on these exact positions.
-	/// Editing that row would break the tutorial.
+	/// level, computed as levels.GetLength(0) - 1.
 	/// </summary>
 	public static int[,,] levels = {{{4,4},{0,2},{0,4},{4,3},{3,1},{100,100}},{{0,0},{0,3},{4,3},{4,1},{0,1},{100,100}},{{2,4},{3,1},{4,1},{3,3},{0,1},{100,100}},
 	{{4,3},{4,2},{2,4},{2,0},{1,1},{100,100}},{{4,2},{2,4},{0,2},{3,3},{1,0},{100,100}},{{2,4},{4,0},{4,2},{1,1},{4,3},{100,100}},{{0,2},{1,1},{4,2},{2,4},{3,0},{100,100}},

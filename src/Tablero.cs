@@ -26,7 +26,7 @@ public class Tablero : MonoBehaviour {
 	public Celda celdaCopy;
 
 	//para tener los niveles
-	public static int[,,] levels = Fases5.levels;
+	public static int[,,] levels = Fases.levels;
 
 	//Musicas del juego
 	public AudioSource MusicaOk;
@@ -62,7 +62,7 @@ public class Tablero : MonoBehaviour {
 	* Start, después del awake, una única vez, limitar la generacion de celdas,los niveles y comenzar el juego          
 	**/
 	void Start () {
-		// The last level index comes from the level table, so adding rows to Fases5 extends the
+		// The last level index comes from the level table, so adding rows to Fases extends the
 		// game with no other change.
 		ultimoNivel = levels.GetLength (0) - 1;
 		//almacenar dos juegos, uno para mostrar la ayuda y a continuacion el juego real
