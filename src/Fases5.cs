@@ -9,8 +9,8 @@ using UnityEngine.UI;
 public class Fases5: MonoBehaviour {
 
 	/// <summary>
-	/// Each level is six {x, y} cell pairs, in the order red, yellow, blue, green, orange, violet,
-	/// the order of Tablero.posicionarFichas; Tablero reads Fases, not this table. The pair {100,100} marks a piece left off the board,
+	/// Each level is six {x, y} cell pairs, in the order red, yellow, blue, green, orange,
+	/// violet; Tablero reads Fases instead. The pair {100,100} marks a piece left off the board,
 	/// and colocarFichaEnCelda sends it far off screen. Every level here keeps the violet piece off
 	/// the board, so only five pieces play. Both coordinates of a real piece must stay in 0..4,
 	/// because they index Tablero.matrizCelda directly. Every row must keep exactly six pairs of

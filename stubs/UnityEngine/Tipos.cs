@@ -22,9 +22,7 @@ namespace UnityEngine {
 	}
 
 	public struct Rect {
-		public float x, y, width, height;
-
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public Rect(float x, float y, float width, float height) { }
 	}
 
 	public static class Mathf {
@@ -71,9 +69,7 @@ namespace UnityEngine {
 	}
 
 	public class Texture2D : Object {
-		public readonly int width, height;
-
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height) { }
 
 		//no hay nada dibujado que leer: sin renderizado la textura queda en blanco
 		public void ReadPixels(Rect source, int destX, int destY) { }
