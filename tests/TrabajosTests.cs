@@ -172,13 +172,14 @@ public class TrabajosTests {
 		TextWriter consola = Console.Out;
 		StringWriter salida = new StringWriter();
 		Console.SetOut(salida);
+		int Mostradas() { return salida.ToString().Split("intersticial mostrado").Length - 1; }
 		try {
 			Hacer("IntertitialPubli Mostrar");
-			Assert.Single(salida.ToString().Split("intersticial mostrado").Skip(1));
+			Assert.Equal(1, Mostradas());
 			Hacer("IntertitialPubli Mostrar", "IntertitialPubli Mostrar");
-			Assert.Single(salida.ToString().Split("intersticial mostrado").Skip(1));
+			Assert.Equal(1, Mostradas());
 			Hacer("IntertitialPubli Mostrar", "IntertitialPubli Mostrar", "IntertitialPubli Mostrar");
-			Assert.Equal(2, salida.ToString().Split("intersticial mostrado").Length - 1);
+			Assert.Equal(2, Mostradas());
 		} finally {
 			Console.SetOut(consola);
 		}
