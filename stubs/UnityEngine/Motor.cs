@@ -11,7 +11,7 @@ namespace UnityEngine {
 
 	public static class Motor {
 		public const float duracionFrame = 1f / 60f;
-		public static float tiempo { get; private set; }
+		private static float tiempo;
 		public static string escenaActual { get; private set; }
 
 		internal static readonly List<GameObject> objetos = new List<GameObject>();
@@ -23,12 +23,12 @@ namespace UnityEngine {
 
 		public static void RegistrarEscena(string nombre, Action construir) { escenas[nombre] = construir; }
 
-		//los objetos que no se han destruido
-		public static IEnumerable<GameObject> Objetos() { return objetos.Where(g => !g.destruido).ToList(); }
+		//los objetos que no se han destruido: los destruidos salen de la lista al final del frame
+		public static IEnumerable<GameObject> Objetos() { return objetos.ToList(); }
 
 		//los comportamientos de los objetos activos, en el orden en que se crearon
 		public static List<MonoBehaviour> Comportamientos() {
-			return objetos.Where(g => g.activeSelf && !g.destruido).SelectMany(g => g.componentes.OfType<MonoBehaviour>()).ToList();
+			return objetos.Where(g => g.activeSelf).SelectMany(g => g.componentes.OfType<MonoBehaviour>()).ToList();
 		}
 
 		//deja el mundo vacio, como al abrir el programa
@@ -58,14 +58,14 @@ namespace UnityEngine {
 			}
 			Fisica();
 			foreach (MonoBehaviour b in Comportamientos()) {
-				if (b.iniciado && b.enabled && !b.destruido) Llamar(b, "Update");
+				if (b.iniciado && b.enabled) Llamar(b, "Update");
 			}
 			tiempo += duracionFrame;
 			while (invocaciones.Count > 0) {
 				var siguiente = invocaciones.OrderBy(i => i.hora).First();
 				if (siguiente.hora > tiempo + duracionFrame / 2) break;
 				invocaciones.Remove(siguiente);
-				if (!siguiente.comportamiento.destruido) Llamar(siguiente.comportamiento, siguiente.metodo);
+				Llamar(siguiente.comportamiento, siguiente.metodo);
 			}
 			foreach (Object o in porDestruir.ToList()) Marcar(o);
 			porDestruir.Clear();
@@ -118,7 +118,7 @@ namespace UnityEngine {
 			}
 		}
 
-		private static bool Activa(Collider2D c) { return c.enabled && !c.destruido && c.gameObject.activeSelf; }
+		private static bool Activa(Collider2D c) { return c.enabled && c.gameObject.activeSelf; }
 
 		//los bordes que solo se tocan no cuentan
 		private static bool Solapan(BoxCollider2D a, BoxCollider2D b) {
