@@ -160,6 +160,7 @@ public class Botones : MonoBehaviour {
         Texture2D FotoPantalla = new Texture2D(Screen.width, Screen.height);
         FotoPantalla.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         FotoPantalla.Apply();
+        Destroy(FotoPantalla);
     }//fin de CapturaPantalla
 
 

@@ -183,6 +183,12 @@ public class Ficha : MonoBehaviour, IDragHandler,IEndDragHandler
 	public void OnEndDrag(PointerEventData eventData)
 	{
 		isDrag = false; //reinicio el drag
+		// A drag released before any swipe passed moves nothing: this piece stops reading the
+		// pointer and touch comes back for every piece.
+		if (!isPosicionInicial) {
+			isPosicionInicial = true;
+			activarTouch = true;
+		}
 	}
 	
 	/**
@@ -192,7 +198,7 @@ public class Ficha : MonoBehaviour, IDragHandler,IEndDragHandler
 	public void OnDrag(PointerEventData eventData)
 	{
 		// The first frame of a drag records the start point and locks touch. Only the piece being
-		// dragged then reads the pointer in Update, until moverFicha fires.
+		// dragged then reads the pointer in Update, until moverFicha fires or the drag ends.
 		if (activarTouch){	//solo si estoy en el primero drag
 			if ( direccionFicha == TIPODIRECCION.nulo && !isDrag && isPosicionInicial ) { //direccionFicha significa que ya tiro de una ficha
 				//para evitar que no intente redimensionar el collider a cada rato cuando no estooy haciendo un drag
@@ -212,8 +218,8 @@ public class Ficha : MonoBehaviour, IDragHandler,IEndDragHandler
 		posicionFinal = Input.mousePosition; //obtengo la posicion final del drag del touch
 		Vector2 resultado = new Vector2 (posicionFinal.x - posicionInicial.x, posicionFinal.y - posicionInicial.y); //diferencian entre los dos pintaos
 		// A horizontal swipe needs |dx| to be at least |dy| + 20 and at least 2|dy|. For example,
-		// dx=50, dy=20 passes, while dx=30, dy=20 does not. Until a swipe passes, Update keeps
-		// polling each frame.
+		// dx=50, dy=20 passes, while dx=30, dy=20 does not. Until a swipe passes or the drag ends,
+		// Update keeps polling each frame.
 		if (Mathf.Abs (resultado.x) >= Mathf.Abs (resultado.y) + minSensibilidadTouch && Mathf.Abs (resultado.x) >= 2 * Mathf.Abs (resultado.y)) {//si hay mucha diferencia a la izq-der
 			if (resultado.x > 0) {
 				direccionFicha=TIPODIRECCION.derecha;//si fuerza positiva
@@ -223,7 +229,7 @@ public class Ficha : MonoBehaviour, IDragHandler,IEndDragHandler
 			moverFicha ();//llamo a mover la ficha seleccionada la direccion seleccionada
 		}
 		// A vertical swipe uses the mirror test with strict inequalities. A diagonal swipe moves
-		// nothing and keeps waiting.
+		// nothing and keeps waiting until the drag ends.
 		if (Mathf.Abs (resultado.x) < Mathf.Abs (resultado.y) - minSensibilidadTouch && 2 * Mathf.Abs (resultado.x) < Mathf.Abs (resultado.y)) { //ficha hacia arriba o abaj
 			if (resultado.y > 0) {
 				direccionFicha=TIPODIRECCION.arriba;

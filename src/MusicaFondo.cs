@@ -9,7 +9,12 @@ public class MusicaFondo : MonoBehaviour {
     //Metodo de Inicializacion
     void Start()
     {
-        // Whichever copy started last becomes Instancia.
+        // A copy that starts while another one lives removes itself, so the first stays Instancia.
+        if (Instancia != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instancia = this;
         Instancia.AudioFondo = GetComponent<AudioSource>();
         // The object survives scene loads until DestruirMusicaFondo removes it.

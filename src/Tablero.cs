@@ -89,8 +89,8 @@ public class Tablero : MonoBehaviour {
 	///metodo que recupera el nivel guardado de la partida normal
 	private void juegoNormal(){
 		nivel = PlayerPrefs.GetInt("nivel");//recuepro el nivel de la partida si es que lo hay
-		// A saved level past the end is clamped to the last one, and the label then shows END
-		// instead of a number.
+		// On the last level the label shows END instead of a number, as OnGana shows GOFinal there;
+		// a saved level past the end is clamped to the last one.
 		if (nivel >= ultimoNivel) {
 			nivel = ultimoNivel;//si paso de nivel final real del juego lo dejo en el ultimo siempre
 			TextLevel.text = "END";

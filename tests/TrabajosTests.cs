@@ -73,6 +73,8 @@ public class TrabajosTests {
 		Programa.Deslizar(Programa.Buscar("FichaRoja").GetComponent<Ficha>(), 30, 20);
 		Motor.Esperar(3);
 		Assert.Equal(movida, Pantalla);
+		Hacer("mover FichaAzul arriba");
+		Assert.EndsWith("\nA R . . .\n. Z . N .\n. . . . .\n. . V . .\n. . . . .", Pantalla);
 	}
 
 	[Fact]
