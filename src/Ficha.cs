@@ -99,7 +99,7 @@ public class Ficha : MonoBehaviour, IDragHandler,IEndDragHandler
 			tran.sizeDelta = tran2.sizeDelta;//le escribo el mismo valor para que tengan el mismo tamaño
 			// This restores the full-cell collider after a move, because moverFicha shrinks it on
 			// the axis across the travel direction.
-			RedimensinarCollider (tran.sizeDelta.x, tran.sizeDelta.y); // metodo que redimensiona el tamaño del colider al tamaño de la celda
+			RedimensionarCollider (tran.sizeDelta.x, tran.sizeDelta.y); // metodo que redimensiona el tamaño del colider al tamaño de la celda
 			tran.anchoredPosition = tran2.anchoredPosition;	
 			// The direction is cleared before the win check, so OnTriggerStay2D stops snapping
 			// this piece while its win animation plays.
@@ -156,7 +156,7 @@ public class Ficha : MonoBehaviour, IDragHandler,IEndDragHandler
 	* Metodo redimensionar cuando colisiona con otra ficha el collider en x
 	* Se le pasa dos parametros el ancho y el alto de la ficha
 	**/
-	private void RedimensinarCollider(float x1, float y1){
+	private void RedimensionarCollider(float x1, float y1){
 		TamCollX = x1;
 		TamCollY = y1;
 		GetComponent<BoxCollider2D>().size = new Vector2(x1,y1);//redimensiono el collider a su tamaño normal original  con respecto a la celda
