@@ -205,8 +205,6 @@ public class Tablero : MonoBehaviour {
 		float posX = ejeX / (tamanoMatriz*2);//ANCHO - MITAD DE X
 		float posY = ejeY / (tamanoMatriz*2);//ALTO - MITAD DE Y
 		
-		float nuevoSizeDeltaX = (ejeX / tamanoMatriz); //ancho de cada celda
-		float nuevoSizeDeltaY = (ejeY / tamanoMatriz); //alto de cada celda
 		float nuevoPosX = posX; // lo mismo que posX otra vez
 		float nuevoPosY = posY; // lo mismo que posY otra vez
 		for (int i = 0; i < tamanoMatriz; i ++) {
@@ -215,7 +213,7 @@ public class Tablero : MonoBehaviour {
 				RectTransform trans = auxiliar.GetComponent<RectTransform>();
 				trans.SetParent (this.gameObject.transform);
 				trans.localScale = new Vector3 (1, 1, 1);
-				trans.sizeDelta = new Vector2 (nuevoSizeDeltaX, nuevoSizeDeltaY);
+				trans.sizeDelta = new Vector2 (tamanoX, tamanoY);
 				trans.anchoredPosition = new Vector3 (nuevoPosX, nuevoPosY, celdaCopy.GetComponent<RectTransform>().localPosition.z);
 				matrizCelda[i,j] = auxiliar;
 				nuevoPosX += tamanoX; 
