@@ -52,8 +52,8 @@ public class intertitialAdmob : MonoBehaviour
         // it at once.
         if (interstitial.IsLoaded()){
             if (contadorPubli == 0){
-                // Range with int bounds gives 3, 4 or 5. Line 53 lowers it right away, so with 3
-                // the ad shows on every third call.
+                // Range with int bounds gives 3, 4 or 5. The decrement below lowers it at once, so
+                // with 3 the ad shows on every third call.
                 contadorPubli = UnityEngine.Random.Range(3, 6);
                 interstitial.Show();
             }
