@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-//cada trabajo de ../shared/jobs.md, por las escenas y las ordenes de example/
+//cada trabajo del juego, por las escenas y las ordenes de example/
 public class TrabajosTests {
 
 	private const string inicio = "escena: EscenaInicio | nivel: - | paneles: botonMusicaON | musica: si";
